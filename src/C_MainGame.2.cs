@@ -102,11 +102,11 @@ public class C_MainGame : MonoBehaviour {
 					}
 				if(i >= 9){
 						peppa = true;
+						// f_isFin runs every frame, so c_End starts only on the frame Peppa becomes clean.
+						if(!peppaClean)
+								f_GoAway();
 						peppaClean = true;
 						ms_AnimatorPepa.SetBool("joy", true);
-						// f_isFin runs every frame, so once Peppa is clean another c_End starts on
-						// each frame.
-						f_GoAway();
 				}
 				
 				if(c >= 9){

@@ -224,11 +224,11 @@ public class c_MainGame : MonoBehaviour {
 		}
 		
 		/// <summary>
-		/// Called every frame; once both flags are set these calls repeat each frame, since nothing
-		/// clears the flags.
+		/// Called every frame; once both flags are set it starts the fall once and clears Peppa's flag.
 		/// </summary>
 		public void f_Fin(){
 				if(m_isPepaDirty && m_isDjorgeDirty){
+						m_isPepaDirty = false;
 						mc_bgMove.s_Move = false;
 						
 						f_isMove(false);
