@@ -12,7 +12,7 @@ namespace UnityEngine {
 	public static class Engine {
 		public static List<GameObject> ml_Objects = new List<GameObject>();
 		internal static int ms_Frame;
-		private static List<object[]> ml_Later = new List<object[]>();
+		private static List<(Component, string, float)> ml_Later = new List<(Component, string, float)>();
 		private static List<object[]> ml_Routines = new List<object[]>();
 		private static HashSet<(Collider, Collider)> ms_Pairs = new HashSet<(Collider, Collider)>();
 
@@ -60,13 +60,13 @@ namespace UnityEngine {
 				}
 			foreach(MonoBehaviour tmpB in tmpAll)
 				f_Call(tmpB, "Update", null);
-			foreach(object[] tmpL in ml_Later.ToArray())
-				if(Time.time >= (float)tmpL[2] && ((Component)tmpL[0]).gameObject.activeInHierarchy){
+			foreach((Component, string, float) tmpL in ml_Later.ToArray())
+				if(Time.time >= tmpL.Item3 && tmpL.Item1.gameObject.activeInHierarchy){
 					ml_Later.Remove(tmpL);
-					if(tmpL[0] is MonoBehaviour)
-						f_Call(tmpL[0], (string)tmpL[1], null);
+					if(tmpL.Item1 is MonoBehaviour)
+						f_Call(tmpL.Item1, tmpL.Item2, null);
 					else
-						f_Send(((Component)tmpL[0]).gameObject, (string)tmpL[1], null);
+						f_Send(tmpL.Item1.gameObject, tmpL.Item2, null);
 				}
 			foreach(object[] tmpR in ml_Routines.ToArray())
 				if(ms_Frame > (int)tmpR[2] && Time.time >= (float)tmpR[3] && ((Component)tmpR[0]).gameObject.activeInHierarchy)
@@ -91,7 +91,7 @@ namespace UnityEngine {
 		}
 
 		internal static void f_Later(Component target, string name, float time){
-			ml_Later.Add(new object[]{ target, name, Time.time + time });
+			ml_Later.Add((target, name, Time.time + time));
 		}
 
 		internal static void f_StartRoutine(MonoBehaviour owner, IEnumerator routine){
@@ -129,6 +129,7 @@ namespace UnityEngine {
 						continue;
 					tmpNow.Add((a, b));
 					string tmpMsg = ms_Pairs.Contains((a, b)) ? "OnTriggerStay" : "OnTriggerEnter";
+					// A message may turn either collider off; an off collider gets nothing more.
 					if(a.enabled && b.enabled)
 						f_Send(a.gameObject, tmpMsg, b);
 					if(a.enabled && b.enabled)
