@@ -33,9 +33,11 @@ namespace UnityEngine {
 		}
 
 		public static T f_Find<T>() where T : Component {
-			foreach(GameObject tmpG in ml_Objects)
-				if(tmpG.activeInHierarchy && tmpG.GetComponent<T>() != null)
-					return tmpG.GetComponent<T>();
+			foreach(GameObject tmpG in ml_Objects){
+				T tmpC = tmpG.GetComponent<T>();
+				if(tmpG.activeInHierarchy && tmpC != null)
+					return tmpC;
+			}
 			return null;
 		}
 
@@ -113,9 +115,11 @@ namespace UnityEngine {
 
 		internal static List<Collider> f_Colliders(){
 			List<Collider> tmpL = new List<Collider>();
-			foreach(GameObject tmpG in ml_Objects)
-				if(tmpG.activeInHierarchy && tmpG.GetComponent<Collider>() != null && tmpG.GetComponent<Collider>().enabled)
-					tmpL.Add(tmpG.GetComponent<Collider>());
+			foreach(GameObject tmpG in ml_Objects){
+				Collider tmpC = tmpG.GetComponent<Collider>();
+				if(tmpG.activeInHierarchy && tmpC != null && tmpC.enabled)
+					tmpL.Add(tmpC);
+			}
 			return tmpL;
 		}
 
