@@ -108,6 +108,8 @@ public class MenuTests {
 		Assert.Equal(115f, tmpPanel.position.y);
 		Play.f_Do("lang down", "wait 40");
 		Assert.Equal(0f, tmpPanel.position.y);
+		Play.f_Do("lang up", "wait 1", "lang down", "wait 40");
+		Assert.Equal(115f, tmpPanel.position.y);
 		Assert.Equal("quit\n", Play.f_Do("escape"));
 		Assert.True(Application.ms_Quit);
 	}
