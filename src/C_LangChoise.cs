@@ -9,13 +9,11 @@ public class C_LangChoise : MonoBehaviour {
 		private bool m_isMove = false;
 		
 		public void f_ArrowUp(){
-				if(!m_isMove)
-						StartCoroutine(c_MoveLangpanel(1));
+				StartCoroutine(c_MoveLangpanel(1));
 		}
 		
 		public void f_ArrowDown(){
-				if(!m_isMove)
-						StartCoroutine(c_MoveLangpanel(-1));
+				StartCoroutine(c_MoveLangpanel(-1));
 		}
 		
 		/// <summary>
@@ -23,6 +21,8 @@ public class C_LangChoise : MonoBehaviour {
 		/// works because MoveTowards lands on the target; a tap while the panel moves is ignored.
 		/// </summary>
 		private IEnumerator c_MoveLangpanel(int count){
+				if(m_isMove)
+						yield break;
 				m_isMove = true;
 				float tmpPos = ms_langPanel.position.y +  (m_step * count);
 				Vector3 destPos = new Vector3(ms_langPanel.position.x, tmpPos, ms_langPanel.position.z);
