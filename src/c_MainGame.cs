@@ -29,7 +29,7 @@ public class c_MainGame : MonoBehaviour {
 		public int m_curentRunIndex = 0;
 		[HideInInspector]
 		public int m_countOfJump = 0;
-		private bool MGoFalling = false;
+		private bool m_GoFalling = false;
 		[HideInInspector]
 		public int m_curentJumoCount = 0;
 		[HideInInspector]
@@ -91,13 +91,13 @@ public class c_MainGame : MonoBehaviour {
 				if(Input.GetMouseButtonDown(0)){
 						
 						Ray m_ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-						RaycastHit m_RaycasyHit;
+						RaycastHit m_RaycastHit;
 						// Only colliders tagged "pres_screen" within 50 units count.
-						if(Physics.Raycast(m_ray, out m_RaycasyHit, 50)){
+						if(Physics.Raycast(m_ray, out m_RaycastHit, 50)){
 								// m_CanTouch blocks taps during a move or jump. C_Dirty clears it
 								// at the end of a move, and C_PepaControl clears it after a
 								// landing.
-								if(m_RaycasyHit.collider.CompareTag("pres_screen") && m_CanTouch){
+								if(m_RaycastHit.collider.CompareTag("pres_screen") && m_CanTouch){
 										if(m_DirtyIsReady){
 													f_PlayerJump();
 										}else{
@@ -129,10 +129,10 @@ public class c_MainGame : MonoBehaviour {
 			m_CanTouch = false;
 				int m_index = 0;
 				
-				// Only f_Fin sets MGoFalling, which picks "fall" (0) instead of "jump" (1).
-				if(MGoFalling) {
+				// Only f_Fin sets m_GoFalling, which picks "fall" (0) instead of "jump" (1).
+				if(m_GoFalling) {
 						m_index = 0;
-				}else if(!MGoFalling) {
+				}else {
 						m_index = 1;
 				}
 				
@@ -157,11 +157,9 @@ public class c_MainGame : MonoBehaviour {
 		/// After 0.05 s only "jump" is cleared on both animators; "fall" stays set.
 		/// </summary>
 		private IEnumerator c_SetBool(bool _b){
-				bool b = _b;
-				
 				yield return new WaitForSeconds(0.05f);
-				md_Animator[0].SetBool(md_TransNameJump[1], b);
-				md_Animator[1].SetBool(md_TransNameJump[1], b);
+				md_Animator[0].SetBool(md_TransNameJump[1], _b);
+				md_Animator[1].SetBool(md_TransNameJump[1], _b);
 		}
 		public void f_StopMove(){
 				ms_PeppaAnimator.SetBool("stop", true);
@@ -234,7 +232,7 @@ public class c_MainGame : MonoBehaviour {
 						f_isMove(false);
 						mc_Dirty.s_isMove = false;
 						f_StopMove();
-						MGoFalling = true;
+						m_GoFalling = true;
 						f_PlayerJump();
 						print("stop");
 				}
