@@ -20,11 +20,11 @@ public class C_MainGame : MonoBehaviour {
 		public Animator ms_AnimatorPepa;
 		public Animator ms_AnimatorDjorge;
 		private bool peppaClean = false;
-		private bool peppaDjorge = false;
+		private bool djorgeClean = false;
 		public C_Zatemnenie mc_zatemnenie;
 		public AudioSource ma_other;
 		public AudioClip ms_AuClipBlink;
-		private bool point = false;
+		private bool blinkStarted = false;
 		
 		
 		private void Awake(){
@@ -87,21 +87,17 @@ public class C_MainGame : MonoBehaviour {
 		/// entries. Nine of ten fully transparent counts as clean.
 		/// </summary>
 		private bool f_isFin(){
-				bool peppa = false;
-				bool djorge = false;
-				bool fin = false;
-				int i = 0;
-				int c = 0;
+				int peppaCleaned = 0;
+				int djorgeCleaned = 0;
 				for(int n = 0; n < 10; n++){
 						if(ml_DirtyRender[n].color.a <= 0)
-								i++;
+								peppaCleaned++;
 					}
 				for(int n = 10; n < 20; n++){
 					if(ml_DirtyRender[n].color.a <= 0)
-						c++;
+						djorgeCleaned++;
 					}
-				if(i >= 9){
-						peppa = true;
+				if(peppaCleaned >= 9){
 						// f_isFin runs every frame, so c_End starts only on the frame Peppa becomes clean.
 						if(!peppaClean)
 								f_GoAway();
@@ -109,14 +105,11 @@ public class C_MainGame : MonoBehaviour {
 						ms_AnimatorPepa.SetBool("joy", true);
 				}
 				
-				if(c >= 9){
-					djorge = true;
-						peppaDjorge = true;
+				if(djorgeCleaned >= 9){
+						djorgeClean = true;
 						ms_AnimatorDjorge.SetBool("joy", true);
 				}
-				if(peppaDjorge && peppaClean)
-						fin = true;
-				return fin;
+				return djorgeClean && peppaClean;
 		}
 
 		private void f_SetExit(){
@@ -125,9 +118,9 @@ public class C_MainGame : MonoBehaviour {
 						ms_DoorsAn.SetBool("blick", true);
 						// The flag keeps the blink sound from restarting even though this branch
 						// runs every frame.
-						if(!point){
-								point = true;
-							StartCoroutine(c_StartSound1());
+						if(!blinkStarted){
+								blinkStarted = true;
+							StartCoroutine(c_StartBlinkSound());
 						}
 				}
 		}
@@ -154,7 +147,7 @@ public class C_MainGame : MonoBehaviour {
 		}
 		
 		
-		private IEnumerator c_StartSound1(){
+		private IEnumerator c_StartBlinkSound(){
 				if(mc_Audio.au_Main.isPlaying){
 						mc_Audio.au_Main.Stop();
 						print("STOP SOUND");
