@@ -44,13 +44,11 @@ public class C_Part : MonoBehaviour {
 						return null;
 				f_ChangeLayer(true);
 						this.transform.localScale = new Vector3(1.4f,1.4f,0);
-						this.transform.position = new Vector3(this.transform.position.x, this.transform.position.y, this.transform.position.z);
 				return this;
 				
 		}
 		public void f_Move(){
-				Vector3 tmp = Vector3.zero;
-				tmp = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+				Vector3 tmp = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 				// Lerp factor deltaTime*10 covers about a sixth of the gap per frame at 60 fps, so
 				// the part trails the pointer.
 				this.transform.position = Vector3.Lerp(this.transform.position, new Vector3(tmp.x, tmp.y, this.transform.position.z), Time.deltaTime * 10);
@@ -60,7 +58,7 @@ public class C_Part : MonoBehaviour {
 		public void f_IsInPlace(bool _isPutOnDest, Vector3 _dest){
 				if(!_isPutOnDest){
 						f_returnToStartPos();
-				}else if(_isPutOnDest){
+				}else{
 						f_putOnDestPalce(_dest);			
 				}
 				
@@ -75,8 +73,7 @@ public class C_Part : MonoBehaviour {
 		}
 		
 		public void f_putOnDestPalce(Vector3 _destination){
-				Vector3 m_pos = _destination;
-				StartCoroutine(_putToDestPlace(new object[]{m_pos}));
+				StartCoroutine(_putToDestPlace(_destination));
 				// Set at once, before the flight ends, so f_ScaleUp refuses the part while it is
 				// still moving.
 				m_SetInPlace = true;
@@ -86,7 +83,7 @@ public class C_Part : MonoBehaviour {
 				
 				// Stops within 0.1 units of the start; the scale keeps whatever value it had
 				// reached by then.
-				while(Mathf.Abs(Vector3.Distance(m_startPos,this.transform.position)) > 0.1f){
+				while(Vector3.Distance(m_startPos,this.transform.position) > 0.1f){
 						this.transform.localScale = Vector3.MoveTowards(this.transform.localScale, m_startScale, Time.deltaTime * 3);				
 						this.transform.position = Vector3.MoveTowards(this.transform.position, m_startPos, Time.deltaTime * 9 );
 						yield return null;
@@ -98,13 +95,12 @@ public class C_Part : MonoBehaviour {
 		
 		
 		
-		private IEnumerator _putToDestPlace(params object[] arg){
+		private IEnumerator _putToDestPlace(Vector3 _destination){
 				print("dest");
-				Vector3 m_posDestination = (Vector3)arg[0];
-				while(Vector3.Distance(this.transform.position,m_posDestination) != 0){
+				while(Vector3.Distance(this.transform.position,_destination) != 0){
 						this.transform.localScale = Vector3.MoveTowards(this.transform.localScale, m_DestScale, Time.deltaTime * 6);				
-						this.transform.position = Vector3.MoveTowards(this.transform.position, m_posDestination, Time.deltaTime * 4 );
-						if(Vector3.Distance(this.transform.position,m_posDestination) > 0.099f)
+						this.transform.position = Vector3.MoveTowards(this.transform.position, _destination, Time.deltaTime * 4 );
+						if(Vector3.Distance(this.transform.position,_destination) > 0.099f)
 								if(this.transform.localScale.x == 0.6f)
 										break;
 								
