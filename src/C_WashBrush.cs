@@ -25,7 +25,6 @@ public class C_WashBrush : MonoBehaviour {
 				
 						m_PickUp = true;     
 						ms_Animator.SetBool("blick", true);
-						this.transform.position = new Vector3(this.transform.position.x, this.transform.position.y, this.transform.position.z);
 				return this;
 				
 		}
@@ -37,8 +36,7 @@ public class C_WashBrush : MonoBehaviour {
 		}
 		
 		public void f_Move(){
-				Vector3 tmp = Vector3.zero;
-				tmp = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+				Vector3 tmp = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 				mc_Audio.f_Washing();
 				this.transform.position = Vector3.Lerp(this.transform.position, new Vector3(tmp.x, tmp.y, this.transform.position.z), Time.deltaTime * 20);
 				
@@ -48,14 +46,14 @@ public class C_WashBrush : MonoBehaviour {
 		void OnTriggerEnter(Collider other){
 				// First contact removes alpha at 5/s times deltaTime; after that OnTriggerStay
 				// removes 1/s, so full alpha takes about a second of contact.
-				Color tmpc = new Color(0,0,0,5);;
+				Color tmpc = new Color(0,0,0,5);
 				if(other.CompareTag("dirty") && !isWashing){
 						f_SetDirty();
-						other.collider.gameObject.GetComponent<SpriteRenderer>().color -= tmpc * Time.deltaTime;
+						other.gameObject.GetComponent<SpriteRenderer>().color -= tmpc * Time.deltaTime;
 						// Disabling the collider stops further trigger calls from this dirt
 						// sprite.
-						if(other.collider.gameObject.GetComponent<SpriteRenderer>().color.a <= 0){
-							other.collider.gameObject.GetComponent<BoxCollider>().enabled = false;
+						if(other.gameObject.GetComponent<SpriteRenderer>().color.a <= 0){
+							other.gameObject.GetComponent<BoxCollider>().enabled = false;
 						}
 				}
 		}
@@ -64,9 +62,9 @@ public class C_WashBrush : MonoBehaviour {
 				Color tmpc = new Color(0,0,0,1);
 				if(other.CompareTag("dirty") && !isWashing){
 						f_SetDirty();
-						other.collider.gameObject.GetComponent<SpriteRenderer>().color -= tmpc * Time.deltaTime;
-						if(other.collider.gameObject.GetComponent<SpriteRenderer>().color.a <= 0){
-								other.collider.gameObject.GetComponent<BoxCollider>().enabled = false;
+						other.gameObject.GetComponent<SpriteRenderer>().color -= tmpc * Time.deltaTime;
+						if(other.gameObject.GetComponent<SpriteRenderer>().color.a <= 0){
+								other.gameObject.GetComponent<BoxCollider>().enabled = false;
 						}
 				}
 		}

@@ -89,7 +89,6 @@ namespace UnityEngine {
 	public class Component : Object {
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
-		public Collider collider { get { return GetComponent<Collider>(); } }
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
 		public bool CompareTag(string t){ return gameObject.CompareTag(t); }
 		internal Component f_Copy(){ return (Component)MemberwiseClone(); }
