@@ -63,10 +63,8 @@ public class C_Dirty : MonoBehaviour {
 		/// 142 and 177.5 past the parent's current x.
 		/// </summary>
 		private Vector3 f_SetPosition(){
-				Vector3 m_newPos = Vector3.zero;
 				lastPosX += 35.5f;
-				m_newPos = new Vector3(ms_Dirtyparent.position.x + lastPosX, ms_Dirtyparent.position.y,ms_Dirtyparent.position.z);
-				return m_newPos;		
+				return new Vector3(ms_Dirtyparent.position.x + lastPosX, ms_Dirtyparent.position.y,ms_Dirtyparent.position.z);
 		}
 		
 		public void f_StartMove(){
